@@ -1,0 +1,106 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using CommonDll;
+using Xunit;
+
+public class CommonFunctionTests
+{
+    private const int Draws = 500;
+
+    private class Described
+    {
+        [Description("score")]
+        public int score = 0;
+        public int plain = 0;
+    }
+
+    [Fact]
+    public void RandomDrawsKeepTheirRanges()
+    {
+        var seen = new HashSet<int>();
+        for (int n = 0; n < Draws; n++)
+        {
+            int i = CommonFunction.RandomInt(1, 3);
+            Assert.InRange(i, 1, 3);
+            seen.Add(i);
+            Assert.Equal(7, CommonFunction.RandomInt(7, 7));
+            Assert.False(CommonFunction.RandomHit(0f));
+            Assert.True(CommonFunction.RandomHit(1f));
+            Assert.NotEqual(1, CommonFunction.RandomHit(new double[] { 0.5, 0, 0.5 }));
+            Assert.Equal(1, CommonFunction.RandomHit(new double[] { 0, 1, 0 }));
+            Assert.InRange(CommonFunction.RandomWeightHit(1, 10, 2), 1, 10);
+            Assert.Equal(5, CommonFunction.RandomWeightHit(5, 5));
+            // 0^1 weighs nothing; reversed, that weight falls on the value 1
+            Assert.Equal(0, CommonFunction.RandomWeightHit(0, 1));
+        }
+        Assert.Equal(new[] { 1, 2, 3 }, new SortedSet<int>(seen));
+    }
+
+    [Fact]
+    public void EnCryptGivesThreeDigitsAByteAndDeCryptReverses()
+    {
+        Assert.Equal("003066", CommonFunction.EnCrypt("AB", "B"));
+        string cipher = CommonFunction.EnCrypt("user:42 pass", "key");
+        Assert.Equal(36, cipher.Length);
+        Assert.Equal("user:42 pass", CommonFunction.DeCrypt(cipher, "key"));
+        Assert.Equal("", CommonFunction.DeCrypt("0030", "B"));
+    }
+
+    [Fact]
+    public void MD5CodeIsUpperHexOfUtf8()
+    {
+        Assert.Equal("900150983CD24FB0D6963F7D28E17F72", CommonFunction.MD5Code("abc"));
+    }
+
+    [Fact]
+    public void NumbersForDisplay()
+    {
+        Assert.Equal(3, CommonFunction.NumberToInt(2.99999));
+        Assert.Equal(2, CommonFunction.NumberToInt(2.9999));
+        Assert.Equal("9999", CommonFunction.NumberToString(9999));
+        Assert.Equal("2万", CommonFunction.NumberToString(20000));
+        Assert.Equal("1万2345", CommonFunction.NumberToString(12345));
+    }
+
+    [Fact]
+    public void GetCustomAttributeFindsItOrGivesNull()
+    {
+        var fields = typeof(Described).GetFields();
+        Assert.Equal("score", CommonFunction.GetCustomAttribute<DescriptionAttribute>(fields[0]).Description);
+        Assert.Null(CommonFunction.GetCustomAttribute<DescriptionAttribute>(fields[1]));
+    }
+
+    [Fact]
+    public void MessagesPackByFieldIndexAndUnpack()
+    {
+        var logon = new C2SLogon { username = "ann", password = CommonFunction.MD5Code("pw") };
+        Dictionary<byte, object> sent = CommonFunction.ToDictionary(logon);
+        Assert.Equal("ann", sent[0]);
+        var got = new C2SLogon();
+        CommonFunction.ParseDictionary(sent, ref got);
+        Assert.Equal(logon, got);
+
+        var config = new S2CGameConfig { ServerVersion = CommonDefine.ServerVersion, ShowAdTimeSpace = CommonDefine.ShowAdTimeSpace };
+        var gotConfig = new S2CGameConfig();
+        CommonFunction.ParseDictionary(CommonFunction.ToDictionary(config), ref gotConfig);
+        Assert.Equal(config, gotConfig);
+
+        var prompt = new S2CPromptMessage { messageType = enPromptMessageType.SuccessMessage, messageText = "ok" };
+        var gotPrompt = new S2CPromptMessage();
+        CommonFunction.ParseDictionary(CommonFunction.ToDictionary(prompt), ref gotPrompt);
+        Assert.Equal(prompt, gotPrompt);
+
+        var rank = new S2CPaiMing { userid = 7, nickname = "bo", score = 12345 };
+        var list = new S2CPaiHangList
+        {
+            jinRiPaiHangList = new[] { CommonFunction.ToDictionary(rank) },
+            zongPaiHangList = new Dictionary<byte, object>[0]
+        };
+        var gotList = new S2CPaiHangList();
+        CommonFunction.ParseDictionary(CommonFunction.ToDictionary(list), ref gotList);
+        var gotRank = new S2CPaiMing();
+        CommonFunction.ParseDictionary(gotList.jinRiPaiHangList[0], ref gotRank);
+        Assert.Equal(rank, gotRank);
+        Assert.Empty(gotList.zongPaiHangList);
+    }
+}
