@@ -23,17 +23,17 @@ public class CommonFunctionTests
             int i = CommonFunction.RandomInt(1, 3);
             Assert.InRange(i, 1, 3);
             seen.Add(i);
-            Assert.Equal(7, CommonFunction.RandomInt(7, 7));
             Assert.False(CommonFunction.RandomHit(0f));
             Assert.True(CommonFunction.RandomHit(1f));
             Assert.NotEqual(1, CommonFunction.RandomHit(new double[] { 0.5, 0, 0.5 }));
             Assert.Equal(1, CommonFunction.RandomHit(new double[] { 0, 1, 0 }));
             Assert.InRange(CommonFunction.RandomWeightHit(1, 10, 2), 1, 10);
-            Assert.Equal(5, CommonFunction.RandomWeightHit(5, 5));
             // 0^1 weighs nothing; reversed, that weight falls on the value 1
             Assert.Equal(0, CommonFunction.RandomWeightHit(0, 1));
         }
         Assert.Equal(new[] { 1, 2, 3 }, new SortedSet<int>(seen));
+        Assert.Equal(7, CommonFunction.RandomInt(7, 7));
+        Assert.Equal(5, CommonFunction.RandomWeightHit(5, 5));
     }
 
     [Fact]
@@ -76,19 +76,13 @@ public class CommonFunctionTests
         var logon = new C2SLogon { username = "ann", password = CommonFunction.MD5Code("pw") };
         Dictionary<byte, object> sent = CommonFunction.ToDictionary(logon);
         Assert.Equal("ann", sent[0]);
-        var got = new C2SLogon();
-        CommonFunction.ParseDictionary(sent, ref got);
-        Assert.Equal(logon, got);
+        Assert.Equal(logon, RoundTrip(logon));
 
         var config = new S2CGameConfig { ServerVersion = CommonDefine.ServerVersion, ShowAdTimeSpace = CommonDefine.ShowAdTimeSpace };
-        var gotConfig = new S2CGameConfig();
-        CommonFunction.ParseDictionary(CommonFunction.ToDictionary(config), ref gotConfig);
-        Assert.Equal(config, gotConfig);
+        Assert.Equal(config, RoundTrip(config));
 
         var prompt = new S2CPromptMessage { messageType = enPromptMessageType.SuccessMessage, messageText = "ok" };
-        var gotPrompt = new S2CPromptMessage();
-        CommonFunction.ParseDictionary(CommonFunction.ToDictionary(prompt), ref gotPrompt);
-        Assert.Equal(prompt, gotPrompt);
+        Assert.Equal(prompt, RoundTrip(prompt));
 
         var rank = new S2CPaiMing { userid = 7, nickname = "bo", score = 12345 };
         var list = new S2CPaiHangList
@@ -96,11 +90,17 @@ public class CommonFunctionTests
             jinRiPaiHangList = new[] { CommonFunction.ToDictionary(rank) },
             zongPaiHangList = new Dictionary<byte, object>[0]
         };
-        var gotList = new S2CPaiHangList();
-        CommonFunction.ParseDictionary(CommonFunction.ToDictionary(list), ref gotList);
+        S2CPaiHangList gotList = RoundTrip(list);
         var gotRank = new S2CPaiMing();
         CommonFunction.ParseDictionary(gotList.jinRiPaiHangList[0], ref gotRank);
         Assert.Equal(rank, gotRank);
         Assert.Empty(gotList.zongPaiHangList);
+    }
+
+    private static T RoundTrip<T>(T message) where T : new()
+    {
+        var got = new T();
+        CommonFunction.ParseDictionary(CommonFunction.ToDictionary(message), ref got);
+        return got;
     }
 }
