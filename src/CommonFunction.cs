@@ -37,10 +37,10 @@ namespace CommonDll
 
         public static int RandomWeightHit(int min, int max, float weight = 1)
         {
-            long all = 0;
+            double all = 0;
             for (int i = min; i <= max; i++)
             {
-                all += (long)Math.Pow(i, weight);
+                all += Math.Pow(i, weight);
             }
             double[] rates = new double[(max - min + 1)];
             for (int i = min; i <= max; i++)
@@ -51,26 +51,23 @@ namespace CommonDll
             return r;
         }
 
-        private static string XOR(string strSource, string key)
+        private static byte[] XOR(byte[] strArray, string key)
         {
             //将key密钥使用Unicode编码  转换成对应的字节数组
             byte[] keyArray = System.Text.Encoding.Unicode.GetBytes(key);
-            //将需要加密的字符串以系统默认编码编码成字节数组
-            byte[] strArray = System.Text.Encoding.Default.GetBytes(strSource);
             for (int i = 0; i < strArray.Length; i++)
             {
                 strArray[i] = (byte)(strArray[i] ^ keyArray[i % keyArray.Length]);
             }
-            //返回加密后的字符串
-            return System.Text.Encoding.Default.GetString(strArray);
+            //返回加密后的字节数组
+            return strArray;
         }
 
         public static string EnCrypt(string strSource, string key)
         {
-            //返回通过密钥加密后的字符串
-            string strDest = XOR(strSource, key);
+            //将需要加密的字符串以系统默认编码编码成字节数组，再通过密钥加密
+            byte[] dstBytes = XOR(Encoding.Default.GetBytes(strSource), key);
             //strEn为加密之后的的字符串
-            byte[] dstBytes = Encoding.Default.GetBytes(strDest);
             string strEn = string.Empty;
             foreach (byte b in dstBytes)
                 strEn += string.Format("{0:D3}", b);
@@ -88,9 +85,8 @@ namespace CommonDll
             byte[] dstBytes = new byte[dstLen];
             for (int i = 0; i < dstLen; i++)
                 dstBytes[i] = Convert.ToByte(strDest.Substring(i * 3, 3));
-            //再将byte数组转换为string
-            string str = Encoding.Default.GetString(dstBytes);
-            str = XOR(str, key);
+            //解密后再将byte数组转换为string
+            string str = Encoding.Default.GetString(XOR(dstBytes, key));
             return str;
         }
         public static string MD5Code(string text)
@@ -116,7 +112,7 @@ namespace CommonDll
                 int xiao = (int)(number % 10000);
                 w = big + "万";
                 if (xiao != 0)
-                    w += xiao.ToString();
+                    w += xiao.ToString("D4");
             }
             return w;
         }

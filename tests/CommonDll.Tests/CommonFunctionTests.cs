@@ -5,7 +5,7 @@ using Xunit;
 
 public class CommonFunctionTests
 {
-    private const int Draws = 500;
+    private const int Draws = 4000;
 
     private class Described
     {
@@ -18,6 +18,7 @@ public class CommonFunctionTests
     public void RandomDrawsKeepTheirRanges()
     {
         var seen = new HashSet<int>();
+        int ones = 0;
         for (int n = 0; n < Draws; n++)
         {
             int i = CommonFunction.RandomInt(1, 3);
@@ -30,7 +31,10 @@ public class CommonFunctionTests
             Assert.InRange(CommonFunction.RandomWeightHit(1, 10, 2), 1, 10);
             // 0^1 weighs nothing; reversed, that weight falls on the value 1
             Assert.Equal(0, CommonFunction.RandomWeightHit(0, 1));
+            if (CommonFunction.RandomWeightHit(1, 2, 0.5f) == 1) ones++;
         }
+        // weights 1 and 2^0.5, reversed: the value 1 comes 2^0.5 / (1 + 2^0.5) = 58.6% of the time
+        Assert.InRange(ones, 2150, 2540);
         Assert.Equal(new[] { 1, 2, 3 }, new SortedSet<int>(seen));
         Assert.Equal(7, CommonFunction.RandomInt(7, 7));
         Assert.Equal(5, CommonFunction.RandomWeightHit(5, 5));
@@ -43,6 +47,7 @@ public class CommonFunctionTests
         string cipher = CommonFunction.EnCrypt("user:42 pass", "key");
         Assert.Equal(36, cipher.Length);
         Assert.Equal("user:42 pass", CommonFunction.DeCrypt(cipher, "key"));
+        Assert.Equal("玩家", CommonFunction.DeCrypt(CommonFunction.EnCrypt("玩家", "key"), "key"));
         Assert.Equal("", CommonFunction.DeCrypt("0030", "B"));
     }
 
@@ -60,6 +65,7 @@ public class CommonFunctionTests
         Assert.Equal("9999", CommonFunction.NumberToString(9999));
         Assert.Equal("2万", CommonFunction.NumberToString(20000));
         Assert.Equal("1万2345", CommonFunction.NumberToString(12345));
+        Assert.Equal("1万0005", CommonFunction.NumberToString(10005));
     }
 
     [Fact]
