@@ -47,8 +47,7 @@ namespace CommonDll
             {
                 rates[max - i] = Math.Pow(i, weight) / all;   //反向
             }
-            int r = RandomHit(rates) + min;
-            return r;
+            return RandomHit(rates) + min;
         }
 
         private static byte[] XOR(byte[] strArray, string key)
@@ -86,8 +85,7 @@ namespace CommonDll
             for (int i = 0; i < dstLen; i++)
                 dstBytes[i] = Convert.ToByte(strDest.Substring(i * 3, 3));
             //解密后再将byte数组转换为string
-            string str = Encoding.Default.GetString(XOR(dstBytes, key));
-            return str;
+            return Encoding.Default.GetString(XOR(dstBytes, key));
         }
         public static string MD5Code(string text)
         {
@@ -99,8 +97,7 @@ namespace CommonDll
         public static int NumberToInt(double number)
         {
             number = number * 10000;
-            double d = Math.Round(number);
-            return (int)(d / 10000);
+            return (int)(Math.Round(number) / 10000);
         }
 
         public static string NumberToString(Int64 number)
@@ -120,10 +117,9 @@ namespace CommonDll
         public static T GetCustomAttribute<T>(System.Reflection.FieldInfo fieldInfo) where T : Attribute
         {
             object[] aAttributes = fieldInfo.GetCustomAttributes(typeof(T), false);
-            object attribute;
             for (int k = 0; k < aAttributes.Length; k++)
             {
-                attribute = aAttributes[k];
+                object attribute = aAttributes[k];
                 if (attribute is T)
                     return (T)attribute;
             }
